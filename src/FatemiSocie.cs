@@ -71,6 +71,19 @@ public partial class FatemiSocie
         this.calculaTensionT();
     }
 
+    // Vector tensión sobre el plano, vt = σ·n.
+    public void calculaVectorT()
+    {
+        vt.x = sx * nx + txy * ny + txz * nz;
+        vt.y = txy * nx + sy * ny + tyz * nz;
+        vt.z = txz * nx + tyz * ny + sz * nz;
+    }
+
+    public void calculaTensionT()
+    {
+        tau = vt.x * tx + vt.y * ty + vt.z * tz;
+    }
+
     public void __dtor()
     {
         GC.SuppressFinalize(this);

@@ -360,6 +360,25 @@ public class KitaTaka
 		// length unit implied by those inputs.
 		a0=Math.Pow(epsilon,2.0)/Math.PI;
 	}
+	//-------------------método calcula la vida de propagación-----------------
+	// Ciclos desde la profundidad a[k] hasta a[ne-1]; si la grieta se detiene, infinito
+	public unsafe double calculaVida(double* a, double* fit, int k, ProgressBar pb, int ne)
+	{
+		double* l = stackalloc double[ne];
+		double* y = stackalloc double[ne];
+		calcula_a0();
+		pb.PerformStep();
+		for (int i = k; i < ne; i++)
+		{
+			l[i] = FConv(a[i]);
+			// umbral de Kitagawa-Takahashi para la longitud l
+			double dadn = ley01(c, n, fit[i]) - ley01(c, n, dkth*Math.Sqrt(l[i]/(l[i]+a0)));
+			if (dadn <= 0) return Double.PositiveInfinity;
+			y[i] = 1/dadn;
+		}
+		return integral(l+k, y+k, ne-k);
+	}
+	//---------------------fin de método----------------------
 	//-------------------método calcula el paso de Kita-Taka-----------------
 	public double vectorLongitud(double a0, double af, int k, int ne)
 	{

@@ -51,4 +51,21 @@ public partial class McDiarmid
         calculaVectorT ();
         calculaTensionT ();
     }
+    /// <summary>
+    /// Traction on the plane, vt = σ·n.
+    /// </summary>
+    public void calculaVectorT()
+    {
+        vt.x = sx * nx + txy * ny + txz * nz;
+        vt.y = txy * nx + sy * ny + tyz * nz;
+        vt.z = txz * nx + tyz * ny + sz * nz;
+    }
+    public void calculaTensionT()
+    {
+        tau = vt.x * tx + vt.y * ty + vt.z * tz;
+    }
+    public void calculaTensionN()
+    {
+        sn = vt.x * nx + vt.y * ny + vt.z * nz;
+    }
 }

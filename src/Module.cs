@@ -28,14 +28,20 @@ class Module
         return;
     }
 
+    // Windows Forms needs a single-threaded apartment, so this is set before any form is
+    // created.
+    [STAThread]
+    public unsafe static void Main()
+    {
+        sbyte vacio = 0;
+        WinMain(null, null, &vacio, 0);
+    }
+
     /// <summary>
     /// Runs the splash window, then the main window, on the same thread.
     /// </summary>
     public unsafe static int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
     {
-        // Windows Forms needs a single-threaded apartment, so this is set before any form is
-        // created.
-        Thread.CurrentThread.ApartmentState = ApartmentState.STA;
         // Application.Run blocks until this form closes, so the main window below opens only after
         // the splash window is closed.
         Application.Run(new FormImagen01());

@@ -74,9 +74,9 @@ public class Paris
 		} else {
 			// Offset reached at the end of the first segment, added so the second segment
 			// continues from it.
-			double k = System.Math.Sqrt(System.Math.Pow(System.Math.Sin(alfa1*Math.PI/180),-1) - 1)*zpaso;
+			double k = System.Math.Sqrt(System.Math.Pow(System.Math.Sin(alfa1*Math.PI/180),-2) - 1)*zpaso;
 			double dz = z-zpaso;
-			double x = dz/System.Math.Sin(alfa1*Math.PI/180);
+			double x = dz/System.Math.Sin(alfa2*Math.PI/180);
 			y = System.Math.Sqrt(System.Math.Pow(x,2) - System.Math.Pow(dz,2)) + k;
 		}
 
@@ -110,6 +110,36 @@ public class Paris
 	    return area;
 	}
 
+	// factor de intensidad de tensiones (MPa m^0.5) para una grieta de profundidad ak, por la función peso
+	public unsafe double FIT(double ak, int state)
+	{
+		int np = 100;
+		double ds = ak/(np-1);
+		double* s = stackalloc double[np];
+		double* y = stackalloc double[np];
+		// s va del fondo de la grieta (s = 0) a la superficie (s = ak)
+		for (int j = 0; j < np; j++)
+		{
+			s[j] = j*ds;
+			y[j] = tensionGrieta(s[j], ak, state)*func_peso(s[j], ak, ds);
+		}
+		return System.Math.Sqrt(2/Math.PI)*integral(s, y, np)*1e-6;
+	}
+
+	// vida de propagación (ciclos) desde la profundidad a[k] hasta a[ne-1]
+	public unsafe double calculaVida(double* a, double* fit, int k, ProgressBar pb, int ne)
+	{
+		double* l = stackalloc double[ne];
+		double* y = stackalloc double[ne];
+		for (int i = k; i < ne; i++)
+		{
+			l[i] = FConv(a[i]);
+			y[i] = 1/ley01(c, n, fit[i]);
+		}
+		pb.PerformStep();
+		return integral(l+k, y+k, ne-k);
+	}
+
 	// calcula tensiones xx tomando i=dk
 	public double tensionGrieta(double sk, double ak, int state)
 	{
@@ -117,7 +147,7 @@ public class Paris
 		double dk = ak-sk;
 
 		tens.calculaRadio();
-		tens.xa = 1 - FConv2(dk);
+		tens.xa = 1 - FConv2(dk)/tens.a;
 		tens.ya = 0;
 		// Depth along the crack is passed normalised by tens.a, which is set by calculaRadio just
 		// above, so that call must come first.

@@ -19,9 +19,9 @@ namespace pfc_002
 		public Crossland cross1;
 		public Paris ley1;
 		public KitaTaka ley2;
-		public KitaTaka4 ley3;
-		public KitaTaka2 ley4;
-		public KitaTaka3 ley5;
+		public KitaTaka ley3;
+		public KitaTaka ley4;
+		public KitaTaka ley5;
 		public ai ni;
 		public ai np;
 		public unsafe double* a, fit, fit2;
@@ -211,18 +211,18 @@ namespace pfc_002
 			if (um2==cond)
 			{
 				temp=3;
-				ley3= new KitaTaka4(path);
+				ley3= new KitaTaka(path);
 				calculaResultados(ne, k, ck, 3);
 			}
 			if (fm1==cond)
 			{
 				temp=4;
-				ley4= new KitaTaka2(path);
+				ley4= new KitaTaka(path);
 				calculaResultados(ne, k, ck, 4);
 			}
 			if(fm2==cond)
 			{
-				ley5= new KitaTaka3(path);
+				ley5= new KitaTaka(path);
 				calculaResultados(ne, k, ck, 5);
 			}
 			else
@@ -1108,6 +1108,62 @@ namespace pfc_002
 			ley5.alfa2=alfa2;
 			ley5.zpaso=zpaso;
 			return ley5.calculaVida(a,fit,k,progressBar2,795);
+		}
+
+		//VIDA DE INICIACIÓN Y DE PROPAGACIÓN EN CADA PROFUNDIDAD
+		public unsafe void calculaVida(int ck, int lk, int ne)
+		{
+			//ck= 1-->mcd,2-->swt,3-->cross; lk= 1-->PS,2-->UM1,3-->UM2,4-->FM1,5-->FM2
+			ni = new ai(ne);
+			np = new ai(ne);
+			progressBar2.Value=0;progressBar2.Minimum=0;progressBar2.Maximum=ne; progressBar2.Step=1;
+			for(int i=0; i<ne; i++)
+			{
+				switch (ck)
+				{
+					case 1: ni[i] = criterio_mcd(*(a+i)); break;
+					case 2: ni[i] = criterio_swt(*(a+i)); break;
+					case 3: ni[i] = criterio_cross(*(a+i)); break;
+				}
+				switch (lk)
+				{
+					case 1: np[i] = ley_paris(i); break;
+					case 2: np[i] = ley_um1(i); break;
+					case 3: np[i] = ley_um2(i); break;
+					case 4: np[i] = ley_fm1(i); break;
+					case 5: np[i] = ley_fm2(i); break;
+				}
+			}
+			progressBar2.Value=0;
+		}
+
+		public unsafe void escribeResultados(string nfichero, int ne, int k)
+		{
+			//vida total mínima y profundidad a la que se da
+			int imin=0;
+			for(int i=1; i<ne; i++)
+			{
+				if(ni[i]+np[i] < ni[imin]+np[imin]) imin=i;
+			}
+			double Ntmin = ni[imin]+np[imin];
+			double aini = ley1.FConv(*(a+imin))*1e6;
+			System.IO.FileStream fs = new System.IO.FileStream(nfichero,System.IO.FileMode.Create);
+			System.IO.StreamWriter sw = new System.IO.StreamWriter(fs);
+			escribeCabecera(sw);
+			for(int i=0; i<ne; i++)
+			{
+				sw.Write((*(a+i)).ToString()+"\t"+ley1.FConv(*(a+i)).ToString()+"\t"+(*(fit+i)).ToString()+"\t"+(*(fit2+i)).ToString());
+				sw.Write("\t"+ni[i].ToString()+"\t"+np[i].ToString()+"\t"+(ni[i]+np[i]).ToString());
+				if(i==0) sw.Write("\t"+Ntmin.ToString()+"\t"+((*(a+imin))*1e6).ToString()+"\t"+aini.ToString());
+				sw.WriteLine();
+			}
+			sw.Close();
+			fs.Close();
+			//en el cálculo de ensayos se añaden Ntot, Ni(%) y a_ini a la fila del ensayo
+			if(k>=1)
+			{
+				listaEnsayos[k] = listaEnsayos[k].ToString()+Ntmin.ToString()+"\t"+(100*ni[imin]/Ntmin).ToString()+"\t"+aini.ToString()+"\t";
+			}
 		}
 
 		public void escribeCabecera(System.IO.StreamWriter sw)

@@ -1,0 +1,4 @@
+// Tipo del campo Tensiones.s, que nadie lee.
+public struct i
+{
+}

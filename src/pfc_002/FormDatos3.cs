@@ -1,0 +1,143 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace pfc_002
+{
+	public class FormDatos3 : System.Windows.Forms.Form
+	{
+		public System.Windows.Forms.TextBox textBox1;
+		public System.Windows.Forms.TextBox textBox2;
+		public System.Windows.Forms.TextBox textBox3;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button button2;
+		private System.ComponentModel.Container components = null;
+
+		public FormDatos3()
+		{
+			InitializeComponent();
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Código generado por el Diseñador de Windows Forms
+		private void InitializeComponent()
+		{
+			this.label1 = new System.Windows.Forms.Label();
+			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.label2 = new System.Windows.Forms.Label();
+			this.textBox2 = new System.Windows.Forms.TextBox();
+			this.label3 = new System.Windows.Forms.Label();
+			this.textBox3 = new System.Windows.Forms.TextBox();
+			this.button1 = new System.Windows.Forms.Button();
+			this.button2 = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+			// 
+			// label1
+			// 
+			this.label1.Location = new System.Drawing.Point(16, 16);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(100, 20);
+			this.label1.TabIndex = 0;
+			this.label1.Text = "alfa1 [º]:";
+			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// textBox1
+			// 
+			this.textBox1.Location = new System.Drawing.Point(128, 16);
+			this.textBox1.Name = "textBox1";
+			this.textBox1.Size = new System.Drawing.Size(120, 20);
+			this.textBox1.TabIndex = 1;
+			this.textBox1.Text = "90";
+			// 
+			// label2
+			// 
+			this.label2.Location = new System.Drawing.Point(16, 48);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(100, 20);
+			this.label2.TabIndex = 2;
+			this.label2.Text = "alfa2 [º]:";
+			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// textBox2
+			// 
+			this.textBox2.Location = new System.Drawing.Point(128, 48);
+			this.textBox2.Name = "textBox2";
+			this.textBox2.Size = new System.Drawing.Size(120, 20);
+			this.textBox2.TabIndex = 3;
+			this.textBox2.Text = "90";
+			// 
+			// label3
+			// 
+			this.label3.Location = new System.Drawing.Point(16, 80);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(100, 20);
+			this.label3.TabIndex = 4;
+			this.label3.Text = "zpaso [micras]:";
+			this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// textBox3
+			// 
+			this.textBox3.Location = new System.Drawing.Point(128, 80);
+			this.textBox3.Name = "textBox3";
+			this.textBox3.Size = new System.Drawing.Size(120, 20);
+			this.textBox3.TabIndex = 5;
+			this.textBox3.Text = "0";
+			// 
+			// button1
+			// 
+			this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.button1.Location = new System.Drawing.Point(40, 120);
+			this.button1.Name = "button1";
+			this.button1.Size = new System.Drawing.Size(80, 24);
+			this.button1.TabIndex = 6;
+			this.button1.Text = "Aceptar";
+			// 
+			// button2
+			// 
+			this.button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.button2.Location = new System.Drawing.Point(152, 120);
+			this.button2.Name = "button2";
+			this.button2.Size = new System.Drawing.Size(80, 24);
+			this.button2.TabIndex = 7;
+			this.button2.Text = "Cancelar";
+			// 
+			// FormDatos3
+			// 
+			this.AcceptButton = this.button1;
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.CancelButton = this.button2;
+			this.ClientSize = new System.Drawing.Size(272, 160);
+			this.Controls.AddRange(new System.Windows.Forms.Control[] {
+																		  this.button2,
+																		  this.button1,
+																		  this.textBox3,
+																		  this.label3,
+																		  this.textBox2,
+																		  this.label2,
+																		  this.textBox1,
+																		  this.label1});
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.Name = "FormDatos3";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = "Grieta no perpendicular";
+			this.ResumeLayout(false);
+		}
+		#endregion
+	}
+}
