@@ -334,7 +334,7 @@ public class KitaTaka
 					// FileMode.Create overwrites an existing file. Each row writes x[j] and y1[j],
 					// so both arrays need n elements.
 					StreamWriter fsalida= new StreamWriter(new FileStream(resultados.FileName.ToString(), FileMode.Create));
-					fsalida.WriteLine("ak\tki_max_k\tki_min_k\tphi\tdki_k");
+					fsalida.WriteLine("ak\tki_max_k");
 					int j;
 					double* py=y1;
 					for(j=0; j<n; j++)

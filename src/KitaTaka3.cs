@@ -311,7 +311,7 @@ public class KitaTaka3
 				{
 					// Overwrites an existing file. Both arrays need n elements.
 					StreamWriter fsalida= new StreamWriter(new FileStream(resultados.FileName.ToString(), FileMode.Create));
-					fsalida.WriteLine("ak\tki_max_k\tki_min_k\tphi\tdki_k");
+					fsalida.WriteLine("ak\tki_max_k");
 					int j;
 					double* py=y1;
 					for(j=0; j<n; j++)

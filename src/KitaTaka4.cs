@@ -297,8 +297,7 @@ public unsafe class KitaTaka4
 				StreamWriter m_streamWriter;
 				m_streamWriter = new StreamWriter(new FileStream(sf.FileName.ToString(), FileMode.Create));
 				
-				// The header names five columns, but each row holds only ak and one value.
-				m_streamWriter.WriteLine("ak\tki_max_k\tki_min_k\tphi\tdki_k");				
+				m_streamWriter.WriteLine("ak\tki_max_k");				
 				for(int i = 0; i<n; i++)
 				{						
 					double z = *(x+i);

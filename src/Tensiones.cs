@@ -44,9 +44,9 @@ public class Tensiones
         // 0.794*a.
         c = a * Math.Pow (e, 0.33333333);
         double P0 = P * 3 / (a * a * 6.2831853071795862);
-        // Offset of the stick zone along x, taken from |sa|; it is only ever negative or zero, and
-        // it is zero when sa is 0.
-        exc = Math.Abs(sa) * (1 / ((4 - nu * 3) * (nu + 1))) * a * -4 / (mu * P0 * 3.1415926535897931);
+        // Offset of the stick zone along x, taken from sa with the sign of Q: a compressive sa
+        // shifts it the other way, and reversing both Q and sa keeps it. It is zero when sa is 0.
+        exc = Math.Sign(Q) * sa * (1 / ((4 - nu * 3) * (nu + 1))) * a * -4 / (mu * P0 * 3.1415926535897931);
     }
     /// <summary>
     /// Normal-load stresses at the point (xa, ya, za), with coordinates given as multiples of a.
@@ -168,8 +168,8 @@ public class Tensiones
         double nu12 = 0.5 - l2 * 2 / l5;
         double lx = 0.5 - l11;
         double fi3 = mu * P * 3 / (a * a * a * 6.2831853071795862);
-        // Carries the sign of Q. Q = 0 gives 0/0, and NaN then spreads into every result.
-        fi3 = Math.Abs(Q) / Q * fi3;
+        // Carries the sign of Q; Q = 0 gives no tangential stresses.
+        fi3 = Math.Sign(Q) * fi3;
         ca2 = a * fi3;
         if (l4 == 0.0) {
             sx = 0.0;
@@ -314,7 +314,7 @@ public class Tensiones
         double nu12 = 0.5 - l2 * 2 / l5;
         double lx = 0.5 - l24;
         double fi3 = mu * P * 3 / (a * a * a * 6.2831853071795862);
-        fi3 = Math.Abs(Q) / Q * fi3;
+        fi3 = Math.Sign(Q) * fi3;
         ca2 = a * fi3;
         double s2x;
         double s2y;

@@ -1206,6 +1206,13 @@ namespace pfc_002
 					components.Dispose();
 				}
 			}
+			unsafe
+			{
+				// Libera los tres buffers reservados en el constructor
+				System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)a); a = null;
+				System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)fit); fit = null;
+				System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)fit2); fit2 = null;
+			}
 			base.Dispose( disposing );
 		}
 
@@ -1645,6 +1652,7 @@ namespace pfc_002
 					MessageBox.Show(mensaje,"Error Controlado");
 					textBox1.Text = "---";
 					button1.Enabled = false;
+					return;
 				}
 
 				// Must match the 795-point buffers.

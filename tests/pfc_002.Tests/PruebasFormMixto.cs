@@ -1,10 +1,13 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using pfc_002;
 using Xunit;
 
 // Módulo mixto: cálculo de un fichero de datos y de un fichero de ensayos, como button1 y button2.
+// Las clases con ventanas van en la misma colección para que sus bucles de mensajes no se crucen.
+[Collection("Ventanas")]
 public class PruebasFormMixto
 {
 	public static string Ejemplo(string nombre)
@@ -69,5 +72,32 @@ public class PruebasFormMixto
 			double ni = double.Parse(fila[8]);
 			Assert.True(ni > 0 && ni <= 100, resumen[i]);
 		}
+	}
+
+	[Fact]
+	public void LongitudNoNumericaDetieneElCalculo()
+	{
+		FormMixto f = new FormMixto();
+		f.crit = f.ley = true;
+		BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
+		((TextBox)typeof(FormMixto).GetField("textBox1", privado).GetValue(f)).Text = Ejemplo("datos.txt");
+		// Escribe una longitud no numérica en FormDatos2 y cierra los demás cuadros
+		Timer reloj = new Timer();
+		reloj.Interval = 200;
+		reloj.Tick += delegate
+		{
+			Form[] abiertos = new Form[Application.OpenForms.Count];
+			((System.Collections.ICollection)Application.OpenForms).CopyTo(abiertos, 0);
+			foreach (Form v in abiertos)
+			{
+				FormDatos2 datos2 = v as FormDatos2;
+				if (datos2 != null) { datos2.textBox1.Text = "abc"; datos2.DialogResult = DialogResult.OK; }
+				else if (v != f) v.Close();
+			}
+		};
+		reloj.Start();
+		typeof(FormMixto).GetMethod("button1_Click", privado).Invoke(f, new object[] { null, EventArgs.Empty });
+		reloj.Stop();
+		Assert.Null(f.pathwork);
 	}
 }

@@ -5,6 +5,7 @@ using pfc_002;
 using Xunit;
 
 // Módulos de tensiones, iniciación y propagación, y la ventana de presentación.
+[Collection("Ventanas")]
 public class PruebasModulos
 {
 	[Fact]
@@ -19,6 +20,16 @@ public class PruebasModulos
 		string[] centro = lineas[2 + 20].Split('\t');
 		Assert.Equal(0.0, double.Parse(centro[0]), 9);
 		Assert.Equal(-p0, double.Parse(centro[3]), 0);
+
+		// Sin carga tangencial queda el campo de la carga normal
+		string[] datos = File.ReadAllLines(PruebasFormMixto.Ejemplo("datos.txt"));
+		datos[6] = "Q(N):0";
+		string fichero = Path.Combine(PruebasFormMixto.Directorio(), "datos.txt");
+		File.WriteAllLines(fichero, datos);
+		new Form1().calculaTensiones(fichero, res);
+		lineas = File.ReadAllLines(res);
+		Assert.Equal(-p0, double.Parse(lineas[2 + 20].Split('\t')[3]), 0);
+		Assert.DoesNotContain("NaN", File.ReadAllText(res));
 	}
 
 	[Fact]
