@@ -16,7 +16,7 @@ public partial class FatemiSocie
 	public double tyz;
 	public double txz;
 
-    public d vt;
+    public VectorTension vt;
 
 	public double tau;
 	public double ganma;

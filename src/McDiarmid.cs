@@ -8,7 +8,7 @@ public partial class McDiarmid
     public double txy;
     public double tyz;
     public double txz;
-    public d vt;
+    public VectorTension vt;
     public double tau;
     public double sn;
     public double alpha;

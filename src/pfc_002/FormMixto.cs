@@ -22,8 +22,8 @@ namespace pfc_002
 		public KitaTaka ley3;
 		public KitaTaka ley4;
 		public KitaTaka ley5;
-		public ai ni;
-		public ai np;
+		public Vidas ni;
+		public Vidas np;
 		public unsafe double* a, fit, fit2;
 		public string path;
 		public string pathwork;
@@ -1114,8 +1114,8 @@ namespace pfc_002
 		public unsafe void calculaVida(int ck, int lk, int ne)
 		{
 			//ck= 1-->mcd,2-->swt,3-->cross; lk= 1-->PS,2-->UM1,3-->UM2,4-->FM1,5-->FM2
-			ni = new ai(ne);
-			np = new ai(ne);
+			ni = new Vidas(ne);
+			np = new Vidas(ne);
 			progressBar2.Value=0;progressBar2.Minimum=0;progressBar2.Maximum=ne; progressBar2.Step=1;
 			for(int i=0; i<ne; i++)
 			{

@@ -1,5 +1,5 @@
 // Vector de tensiones (tracción) sobre un plano: sus tres componentes.
-public struct d
+public struct VectorTension
 {
 	public double x;
 	public double y;

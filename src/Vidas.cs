@@ -1,9 +1,9 @@
 // Vida (en ciclos) en cada una de las ne profundidades de grieta: FormMixto.ni y FormMixto.np.
-public class ai
+public class Vidas
 {
 	public double[] vida;
 
-	public ai(int ne)
+	public Vidas(int ne)
 	{
 		vida = new double[ne];
 	}
