@@ -44,7 +44,7 @@ public partial class FatemiSocie
     /// </summary>
     public void vectorNormal(double alfa)
     {
-        double alfarad = alfa * (Math.PI/(double)180);
+        double alfarad = alfa * (Math.PI/180);
         nx = Math.Cos(alfarad);
         ny = 0.00;
         nz = -Math.Sin(alfarad);
@@ -55,7 +55,7 @@ public partial class FatemiSocie
     /// </summary>
     public void vectorTangente(double alfa)
     {
-        double alfarad = alfa * (Math.PI/(double)180);
+        double alfarad = alfa * (Math.PI/180);
         tx = Math.Sin(alfarad);
         ty = 0.00;
         tz = Math.Cos(alfarad);

@@ -329,22 +329,22 @@ public class Paris
 	// arrays de resultados
 	public unsafe void escribeResultados(double *x, double *y1, double *y2, double *y3, double *y4, int n)
 	{
-		// Instance of the SafeDialog
-			SaveFileDialog SafeDialog = new SaveFileDialog();
+		// Instance of the SaveDialog
+			SaveFileDialog SaveDialog = new SaveFileDialog();
 
 			// Set the title bar name
-			SafeDialog.Filter = "Fichero xls (*.xls)|*.xls|Fichero txt (*.txt)|*.txt|Cualquier extensión (*.*)|*.*";
-			SafeDialog.FilterIndex = 1;
-			SafeDialog.Title = "Guardar resultados como";
-			SafeDialog.RestoreDirectory = true;
+			SaveDialog.Filter = "Fichero xls (*.xls)|*.xls|Fichero txt (*.txt)|*.txt|Cualquier extensión (*.*)|*.*";
+			SaveDialog.FilterIndex = 1;
+			SaveDialog.Title = "Guardar resultados como";
+			SaveDialog.RestoreDirectory = true;
 
 			// Check for the clicked event
-			if(SafeDialog.ShowDialog() == DialogResult.OK)
+			if(SaveDialog.ShowDialog() == DialogResult.OK)
 			{
-				if( SafeDialog.FileName != null )
+				if( SaveDialog.FileName != null )
 				{
 					// Create a new file and write the lines to it.
-					StreamWriter Output = new StreamWriter(new FileStream(SafeDialog.FileName.ToString(), FileMode.Create));
+					StreamWriter Output = new StreamWriter(new FileStream(SaveDialog.FileName.ToString(), FileMode.Create));
 					Output.WriteLine("ak\tki_max_k\tki_min_k\tphi\tdki_k");
 					if(0 < n)
 					{

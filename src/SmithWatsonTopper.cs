@@ -39,7 +39,7 @@ public class SmithWatsonTopper
     public void aplicacriterio()
     {
         // Normal al plano n = (cos alpha, 0, -sin alpha), como McDiarmid.vectorNormal.
-        double alfarad = alpha * (Math.PI/(double)180);
+        double alfarad = alpha * (Math.PI/180);
         double nx = Math.Cos(alfarad);
         double nz = -Math.Sin(alfarad);
         // Tensión normal sobre el plano en cada estado y su rango.

@@ -33,9 +33,9 @@ public class Tensiones
     public void calculaRadio()
     {
         // Half-width of the contact, recomputed from load and elastic constants; depends on R, P,
-        // E and nu being set first. 3.1415926535897931 is pi and 2.3561944901923448 is 3*pi/4, so
-        // the base is 3*(1-nu^2)*R*P/E (with the 2 cancelling), raised to one third.
-        a = Math.Pow((((1 - nu * nu) * 2) / (E * 3.1415926535897931)) * R * P * 2.3561944901923448, 0.33333333);
+        // E and nu being set first. 2.3561944901923448 is 3*pi/4, so the base is
+        // 3*(1-nu^2)*R*P/E (with the 2 cancelling), raised to one third.
+        a = Math.Pow((((1 - nu * nu) * 2) / (E * Math.PI)) * R * P * 2.3561944901923448, 0.33333333);
         // Only stays between 0 and 1 while |Q| <= mu*P; beyond that e turns negative and Math.Pow
         // of a negative base to a fractional power gives NaN, so c and everything that scales by c
         // become NaN.
@@ -46,7 +46,7 @@ public class Tensiones
         double P0 = P * 3 / (a * a * 6.2831853071795862);
         // Offset of the stick zone along x, taken from sa with the sign of Q: a compressive sa
         // shifts it the other way, and reversing both Q and sa keeps it. It is zero when sa is 0.
-        exc = Math.Sign(Q) * sa * (1 / ((4 - nu * 3) * (nu + 1))) * a * -4 / (mu * P0 * 3.1415926535897931);
+        exc = Math.Sign(Q) * sa * (1 / ((4 - nu * 3) * (nu + 1))) * a * -4 / (mu * P0 * Math.PI);
     }
     /// <summary>
     /// Normal-load stresses at the point (xa, ya, za), with coordinates given as multiples of a.
