@@ -126,9 +126,8 @@ public class Tensiones
                 txy = ((((l8 * 2 + l9) * 0.66666666666666663 - l6) * gamma2 - (a * gamma1 + l17) * l2 + a * a * a * 0.66666666666666663) * ((1 - nu * 2) * l * k / lxm) + (a * gamma1 - (a * l16 * gamma1 * l5 * l5 + l17)) * (l2 * l * k / lxm)) * P0;
                 double l18 = lz * l2;
                 double lxy = lz * lz + l12 * l12;
-                double lx2 = -l2;
-                tyz = (l16 * gamma2 * l - l18 * l / lxy) * lx2 * P0;
-                txz = (l16 * gamma2 * k - l18 * k / lxy) * lx2 * P0;
+                tyz = (l16 * gamma2 * l - l18 * l / lxy) * -l2 * P0;
+                txz = (l16 * gamma2 * k - l18 * k / lxy) * -l2 * P0;
             }
         }
         // Adds the uniform bulk stress sa along x on top of the contact field. sx is the only
@@ -296,9 +295,8 @@ public class Tensiones
                 t1xy = ((((l7 * 2 + l8) * 0.66666666666666663 - l5) * gamma2 - (a * gamma1 + l15) * l + a * a * a * 0.66666666666666663) * ((1 - nu * 2) * cmu * k / lqm) + (a * gamma1 - (a * l14 * gamma1 * l4 * l4 + l15)) * (l * cmu * k / lqm)) * P0;
                 double l16 = lz * l;
                 double lmz = lz * lz + l10 * l10;
-                double l17 = -l;
-                t1yz = (l14 * gamma2 * cmu - l16 * cmu / lmz) * l17 * P0;
-                t1xz = (l14 * gamma2 * k - l16 * k / lmz) * l17 * P0;
+                t1yz = (l14 * gamma2 * cmu - l16 * cmu / lmz) * -l * P0;
+                t1xz = (l14 * gamma2 * k - l16 * k / lmz) * -l * P0;
             }
         }
         // Recomputed from the same inputs as l7/l8 above, so gamma1_ and gamma2_ equal gamma1 and

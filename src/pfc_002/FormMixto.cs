@@ -563,8 +563,7 @@ namespace pfc_002
 				sw.Write("Q(N):"); sw.WriteLine(q);
 				//sigma a en valor absoluto
 				double t = Math.Abs(double.Parse(tempo));
-				double t2 = t;
-				tempo = t2.ToString();
+				tempo = t.ToString();
 				tempo = "-" + tempo;
 				sw.Write("sa(Pa):"); sw.WriteLine(tempo); 
 				sw.Write("Variable Dinámica:"); sw.WriteLine("0");
