@@ -4,7 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 
 // CLASE KitaTaka
-// Fase 1 del PFC. Esta clase unirá las clases tens(cálculo tensiones y Ki)
+// Esta clase unirá las clases tens(cálculo tensiones y Ki)
 // y ley_paris(para cracktip). Además se calculará el FIT(función aproximada de
 // peso) y se le aplicarán correcciones debido al paso intermedio en las probetas
 // y a la posición del ángulo de entallamiento de la probeta.
